@@ -30,8 +30,7 @@ public static class Program
     static bool Run(string[] words)
     {
         float number = 0;
-        bool hasNumber = words.Length == 3 || words.Length == 2 && words[0] == "wait";
-        if (hasNumber && !float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+        if ((words[0] == "axis" || words[0] == "wait") && !float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out number))
         {
             return false;
         }
@@ -44,7 +43,7 @@ public static class Program
                 Input.Press(words[1]);
                 Engine.Frame();
                 return true;
-            case "wait" when hasNumber && number >= 0:
+            case "wait" when words.Length == 2 && number >= 0:
                 Engine.Run(number);
                 return true;
             case "click" when words.Length == 2 && (words[1] == "Restart" || words[1] == "Quit"):
