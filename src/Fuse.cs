@@ -9,8 +9,9 @@ public class Fuse : Interactables
 {
     [SerializeField] GameObject lightObj;
     private bool isOn = true;
-    void Update()
+    protected override void Update()
     {
+        base.Update();
         lightObj.SetActive(isOn);
     }
 

@@ -7,7 +7,7 @@ public class Interactables : MonoBehaviour
 {
     public bool isPossessed;
 
-    private void Update()
+    protected virtual void Update()
     {
         // Only the possessed object reacts, so one Interact press drives just that item.
         if (isPossessed && Input.GetButtonDown("Interact"))

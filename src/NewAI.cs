@@ -21,7 +21,7 @@ public class NewAI : MonoBehaviour
     private bool movingForward = true;
     [HideInInspector] public int currentWaypointIndex = 0;
     public int goalWaypoint = -1;
-    private float actualSpeed;
+    [HideInInspector] public float actualSpeed;
     Animator animator;
     string[] allAnims = new string[] { "back", "front", "walk", "angry", "confused" };
     public ThiefAnimState currentAnimState;

@@ -17,10 +17,14 @@ public class Phone : Interactables
         {
             NewAI.Instance.goalWaypoint = 5;
             // Speed is saved only when nonzero, so a call during a pause keeps the last real
-            // speed.
+            // speed, or the thief's own speed if none was saved yet.
             if (NewAI.Instance.moveSpeed != 0)
             {
                 tempThiefSpeed = NewAI.Instance.moveSpeed;
+            }
+            else if (tempThiefSpeed == 0)
+            {
+                tempThiefSpeed = NewAI.Instance.actualSpeed;
             }
             NewAI.Instance.moveSpeed *= 2f;
 

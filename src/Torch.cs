@@ -9,8 +9,9 @@ public class Torch : Interactables
 {
     [SerializeField] SpriteRenderer lightSR;
     bool isOn = true;
-    private float tempThiefSpeed;
+    private static float tempThiefSpeed;
     private int toggleCounter = 0;
+    private IEnumerator thiefStall;
 
     protected override void OnInteract()
     {
@@ -24,24 +25,30 @@ public class Torch : Interactables
         // right.
         if (toggleCounter >= 5)
         {
-            StopCoroutine(changeThiefSpeed(0.2f));
-            StartCoroutine(changeThiefSpeed(3f));
+            StopCoroutine(thiefStall);
+            thiefStall = changeThiefSpeed(3f);
+            StartCoroutine(thiefStall);
             transform.parent = null;
             GetComponent<Collider2D>().isTrigger = false;
-            var tempRb = gameObject.AddComponent<Rigidbody2D>();
+            var tempRb = GetComponent<Rigidbody2D>();
+            if (!tempRb)
+            {
+                tempRb = gameObject.AddComponent<Rigidbody2D>();
+            }
             tempRb.AddForce(new Vector2(50f, 500));
             tempRb.gravityScale = 1f;
         }
         else
         {
-            StartCoroutine(changeThiefSpeed(1f));
+            thiefStall = changeThiefSpeed(1f);
+            StartCoroutine(thiefStall);
         }
     }
 
     IEnumerator changeThiefSpeed(float delay = 0.2f)
     {
-        // A zero speed means a stall is running, so the saved speed is kept instead of
-        // overwritten.
+        // A zero speed means a stall is running, so the saved speed, shared by every torch, is kept
+        // instead of overwritten.
         if (Thief.Instance.speed != 0)
         {
             tempThiefSpeed = Thief.Instance.speed;

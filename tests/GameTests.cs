@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -109,6 +110,13 @@ public class GameTests
     [Fact]
     public void TorchStallsTheThiefAndIsThrownFromTheFifthToggle()
     {
+        // A second torch's stall is still running when the first torch is toggled.
+        Torch second = new GameObject("second torch").AddComponent<Torch>();
+        typeof(Torch).GetField("lightSR", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(second, new SpriteRenderer());
+        second.isPossessed = true;
+        Press("Interact");
+        second.isPossessed = false;
+        Engine.Run(0.5f);
         Possess("Torch");
         for (int toggle = 1; toggle <= 4; toggle++)
         {
@@ -145,6 +153,13 @@ public class GameTests
         Assert.True(ai.transform.position.x > 8.5f);
         Engine.Run(5);
         Assert.Equal(5, ai.moveSpeed);
+
+        // Called during the thief's start pause, it walks on after standing at the phone.
+        Engine.Load(1);
+        Possess("phone");
+        Press("Interact");
+        Engine.Run(10);
+        Assert.Equal(5, NewAI.Instance.moveSpeed);
     }
 
     [Fact]
