@@ -90,7 +90,7 @@ public static class Level
     /// <summary>
     /// Sets a [SerializeField] field, as the scene's saved values would.
     /// </summary>
-    static void Set(object component, string field, object value)
+    public static void Set(object component, string field, object value)
     {
         component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(component, value);
     }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -112,7 +111,7 @@ public class GameTests
     {
         // A second torch's stall is still running when the first torch is toggled.
         Torch second = new GameObject("second torch").AddComponent<Torch>();
-        typeof(Torch).GetField("lightSR", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(second, new SpriteRenderer());
+        Level.Set(second, "lightSR", new SpriteRenderer());
         second.isPossessed = true;
         Press("Interact");
         second.isPossessed = false;
