@@ -23,7 +23,7 @@ public class Boot : Interactables
             if(isBall == true)
             {
                 float x = Input.GetAxis("Horizontal");
-                rb.AddForce(new Vector2(speed * Input.GetAxis("Horizontal"), 0f));
+                rb.AddForce(new Vector2(speed * x, 0f));
             }
             else
             {
@@ -35,7 +35,7 @@ public class Boot : Interactables
                     if(rb.velocity.sqrMagnitude ==0)
                     {
                         StartCoroutine(BootMoving(3)); 
-                        rb.AddForce(new Vector2(speed * Input.GetAxis("Horizontal"), verticalForce));
+                        rb.AddForce(new Vector2(speed * x, verticalForce));
                     }
                 }
             }
