@@ -22,9 +22,9 @@ public class Interactables : MonoBehaviour
         // possession.
         if (!isPossessed && collision.CompareTag("Player"))
         {
-            Player temp = collision.GetComponent<Player>();
-            temp.canPossess = true;
-            temp.possessedItemRef = this;
+            Player player = collision.GetComponent<Player>();
+            player.canPossess = true;
+            player.possessedItemRef = this;
         }
     }
 
@@ -32,9 +32,9 @@ public class Interactables : MonoBehaviour
     {
         if (!isPossessed && collision.CompareTag("Player"))
         {
-            Player temp = collision.GetComponent<Player>();
-            temp.canPossess = false;
-            temp.possessedItemRef = null;
+            Player player = collision.GetComponent<Player>();
+            player.canPossess = false;
+            player.possessedItemRef = null;
         }
     }
 

@@ -30,13 +30,13 @@ public class Torch : Interactables
             StartCoroutine(thiefStall);
             transform.parent = null;
             GetComponent<Collider2D>().isTrigger = false;
-            var tempRb = GetComponent<Rigidbody2D>();
-            if (!tempRb)
+            var rb = GetComponent<Rigidbody2D>();
+            if (!rb)
             {
-                tempRb = gameObject.AddComponent<Rigidbody2D>();
+                rb = gameObject.AddComponent<Rigidbody2D>();
             }
-            tempRb.AddForce(new Vector2(50f, 500));
-            tempRb.gravityScale = 1f;
+            rb.AddForce(new Vector2(50f, 500));
+            rb.gravityScale = 1f;
         }
         else
         {
